@@ -93,7 +93,7 @@ namespace selrebex.EXPRINTLib
 		/// </summary>
 		[System.Runtime.InteropServices.DllImport(
 			 netFile)]
-		private static extern System.IntPtr CallC(int Option, System.IntPtr Handle, object Object);
+		private static extern System.IntPtr CallC(int Option, System.IntPtr Handle, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object Object);
 
 
 		/// <summary>
@@ -102,7 +102,7 @@ namespace selrebex.EXPRINTLib
 		/// </summary>
 		[System.Runtime.InteropServices.DllImport(
 			 netFile)]
-		private static extern void PGVar(System.IntPtr Handle, DISPIDs ID, int Property, ref object Result);
+		private static extern void PGVar(System.IntPtr Handle, DISPIDs ID, int Property, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object Result);
 
 
 		/// <summary>
@@ -110,7 +110,7 @@ namespace selrebex.EXPRINTLib
 		/// </summary>
 		[System.Runtime.InteropServices.DllImport(
 			netFile)]
-		private static extern void PSVar(System.IntPtr Handle, DISPIDs ID, int Property, object Value);
+		private static extern void PSVar(System.IntPtr Handle, DISPIDs ID, int Property, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object Value);
 
 		/// <summary>
 		/// Calls a method with up to four arguments, passing null for unused ones. Any result comes
@@ -118,7 +118,7 @@ namespace selrebex.EXPRINTLib
 		/// </summary>
 		[System.Runtime.InteropServices.DllImport(
 			netFile)]
-		private static extern void PCVar(System.IntPtr Handle, DISPIDs ID, object P1, object P2, object P3, object P4, ref object Result);
+		private static extern void PCVar(System.IntPtr Handle, DISPIDs ID, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object P1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object P2, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object P3, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object P4, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object Result);
 
 
 		#endregion

@@ -13,7 +13,7 @@ namespace selrebex.EXORGCHARTLib
 	{
 		#region Implementation declarations of the methods and properties
 		[DllImport("exorgchart.net", EntryPoint="WAppInt")]
-		static extern int WAppInt(IntPtr Handle, int ID, int Property, object Value);
+		static extern int WAppInt(IntPtr Handle, int ID, int Property, [MarshalAs(UnmanagedType.Struct)] object Value);
 		#endregion
 
 		protected IntPtr m_nHandle = IntPtr.Zero;

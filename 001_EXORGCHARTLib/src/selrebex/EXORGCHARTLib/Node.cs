@@ -17,17 +17,17 @@ namespace selrebex.EXORGCHARTLib
 		[DllImport("exorgchart.net", EntryPoint="NodSInt")]
 		static extern void NodSInt(IntPtr Handle, int ID, int Value);
 		[DllImport("exorgchart.net", EntryPoint="NodGStr")]
-		static extern void NodGStr(IntPtr Handle, int ID, ref object Result);
+		static extern void NodGStr(IntPtr Handle, int ID, [MarshalAs(UnmanagedType.Struct)] ref object Result);
 		[DllImport("exorgchart.net", EntryPoint="NodSStr")]
-		static extern void NodSStr(IntPtr Handle, int ID, object Value);
+		static extern void NodSStr(IntPtr Handle, int ID, [MarshalAs(UnmanagedType.Struct)] object Value);
 		[DllImport("exorgchart.net", EntryPoint="NodGVar")]
-		static extern void NodGVar(IntPtr Handle, int ID, int Property, ref object Result);
+		static extern void NodGVar(IntPtr Handle, int ID, int Property, [MarshalAs(UnmanagedType.Struct)] ref object Result);
 		[DllImport("exorgchart.net", EntryPoint="NodSVar")]
-		static extern void NodSVar(IntPtr Handle, int ID, int Property, object Value);
+		static extern void NodSVar(IntPtr Handle, int ID, int Property, [MarshalAs(UnmanagedType.Struct)] object Value);
 		[DllImport("exorgchart.net", EntryPoint="NodC")]
-		static extern int NodC(IntPtr Handle, int ID, object P1, object P2, object P3);
+		static extern int NodC(IntPtr Handle, int ID, [MarshalAs(UnmanagedType.Struct)] object P1, [MarshalAs(UnmanagedType.Struct)] object P2, [MarshalAs(UnmanagedType.Struct)] object P3);
 		[DllImport("exorgchart.net", EntryPoint="NodCG")]
-		static extern int NodCG(IntPtr Handle, int ID, object P1, object P2, object P3, ref object Result);
+		static extern int NodCG(IntPtr Handle, int ID, [MarshalAs(UnmanagedType.Struct)] object P1, [MarshalAs(UnmanagedType.Struct)] object P2, [MarshalAs(UnmanagedType.Struct)] object P3, [MarshalAs(UnmanagedType.Struct)] ref object Result);
 
 		/// <summary>
 		/// Starts with an empty string so ToString has an object to work on if the native call

@@ -12,7 +12,7 @@ namespace selrebex.EXORGCHARTLib
 	{
 		#region Implementation declarations of the methods and properties
 		[DllImport("exorgchart.net", EntryPoint="WCNodes")]
-		static extern int WCNodes(IntPtr Handle, int ID, object P1, object P2, object P3, object P4, object P5);
+		static extern int WCNodes(IntPtr Handle, int ID, [MarshalAs(UnmanagedType.Struct)] object P1, [MarshalAs(UnmanagedType.Struct)] object P2, [MarshalAs(UnmanagedType.Struct)] object P3, [MarshalAs(UnmanagedType.Struct)] object P4, [MarshalAs(UnmanagedType.Struct)] object P5);
 		#endregion
 
 		protected int m_nRefresh;

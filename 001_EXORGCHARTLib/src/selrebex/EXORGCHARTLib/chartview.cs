@@ -45,7 +45,6 @@ namespace selrebex.EXORGCHARTLib
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		}
 		#endregion
 
@@ -88,13 +87,13 @@ namespace selrebex.EXORGCHARTLib
         /// Returns a global property.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WRGVar")]
-        private static extern void WRGVar(int ID, ref Object Result);
+        private static extern void WRGVar(int ID, [MarshalAs(UnmanagedType.Struct)] ref Object Result);
 
         /// <summary>
         /// Sets a global property.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WRSVar")]
-        private static extern void WRSVar(int ID, Object Value);
+        private static extern void WRSVar(int ID, [MarshalAs(UnmanagedType.Struct)] Object Value);
 
         /// <summary>
         /// Retrieves an integer value.
@@ -111,13 +110,13 @@ namespace selrebex.EXORGCHARTLib
         /// Returns a string value.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WCGStr")]
-        private static extern void WCGStr(IntPtr Handle, DISPIDs ID, int Property, ref Object Result);
+        private static extern void WCGStr(IntPtr Handle, DISPIDs ID, int Property, [MarshalAs(UnmanagedType.Struct)] ref Object Result);
 
         /// <summary>
         /// Defines a string value.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WCSStr")]
-        private static extern void WCSStr(IntPtr Handle, DISPIDs ID, int Property, Object Value);
+        private static extern void WCSStr(IntPtr Handle, DISPIDs ID, int Property, [MarshalAs(UnmanagedType.Struct)] Object Value);
 
         /// <summary>
         /// Notifies the control about some action.
@@ -156,13 +155,13 @@ namespace selrebex.EXORGCHARTLib
         /// Retrieves a Variant property with two parameters.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WCGVar2")]
-        private static extern void WCGVar2(IntPtr Handle, DISPIDs ID, Object Property, ref Object Result);
+        private static extern void WCGVar2(IntPtr Handle, DISPIDs ID, [MarshalAs(UnmanagedType.Struct)] Object Property, [MarshalAs(UnmanagedType.Struct)] ref Object Result);
 
         /// <summary>
         /// Sets a Variant property with two parameters.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WCSVar2")]
-        private static extern void WCSVar2(IntPtr Handle, DISPIDs ID, Object Property, Object Value);
+        private static extern void WCSVar2(IntPtr Handle, DISPIDs ID, [MarshalAs(UnmanagedType.Struct)] Object Property, [MarshalAs(UnmanagedType.Struct)] Object Value);
 
         /// <summary>
         /// Returns an integer value.
@@ -180,36 +179,36 @@ namespace selrebex.EXORGCHARTLib
         /// Returns a Variant value with three parameters.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WCGVar3")]
-        private static extern void WCGVar3(IntPtr Handle, DISPIDs ID, int P1, int P2, ref	Object Result);
+        private static extern void WCGVar3(IntPtr Handle, DISPIDs ID, int P1, int P2, [MarshalAs(UnmanagedType.Struct)] ref	Object Result);
 
         /// <summary>
         /// Sets a Variant value with three parameters
         /// </summary>
         [DllImport(netFile, EntryPoint = "WCSVar3")]
-        private static extern void WCSVar3(IntPtr Handle, DISPIDs ID, int P1, int P2, Object Value);
+        private static extern void WCSVar3(IntPtr Handle, DISPIDs ID, int P1, int P2, [MarshalAs(UnmanagedType.Struct)] Object Value);
         /// <summary>
         /// Calls a method with six parameters
         /// </summary>
         [DllImport(netFile, EntryPoint = "WCC6")]
-        private static extern void WCC6(IntPtr Handle, DISPIDs ID, Object P1, Object P2, Object P3, Object P4, Object P5, Object P6);
+        private static extern void WCC6(IntPtr Handle, DISPIDs ID, [MarshalAs(UnmanagedType.Struct)] Object P1, [MarshalAs(UnmanagedType.Struct)] Object P2, [MarshalAs(UnmanagedType.Struct)] Object P3, [MarshalAs(UnmanagedType.Struct)] Object P4, [MarshalAs(UnmanagedType.Struct)] Object P5, [MarshalAs(UnmanagedType.Struct)] Object P6);
 
         /// <summary>
         /// Calls a method with one parameter.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WCCVar")]
-        private static extern int WCCVar(IntPtr Handle, DISPIDs ID,  Object Param);
+        private static extern int WCCVar(IntPtr Handle, DISPIDs ID,  [MarshalAs(UnmanagedType.Struct)] Object Param);
 
         /// <summary>
         /// Retrieves a callback parameter.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WEGVar")]
-        private static extern void WEGVar(IntPtr Handle, int Index, ref Object Result);
+        private static extern void WEGVar(IntPtr Handle, int Index, [MarshalAs(UnmanagedType.Struct)] ref Object Result);
 
         /// <summary>
         /// Specifies a callback parameter.
         /// </summary>
         [DllImport(netFile, EntryPoint = "WESVar")]
-        private static extern void WESVar(IntPtr Handle, int Index, Object Value);
+        private static extern void WESVar(IntPtr Handle, int Index, [MarshalAs(UnmanagedType.Struct)] Object Value);
 
 
     #endregion
