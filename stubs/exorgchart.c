@@ -475,27 +475,20 @@ void NodSVar(intptr_t handle, int id, int property, VARIANT value)
 	if (n) bag_put(&n->props, F_NVAR, id, property, 0, NULL, &value);
 }
 
-/* The assistants (30 add, 31 remove, 32 clear, 35 get) and the group (44, 45, 46, 48). */
-static int node_list_call(Node *n, int role, int op, VARIANT *p1, VARIANT *p2, VARIANT *p3)
-{
-	List *l = &n->lists[role];
-	Node *at = var_is_number(p1) ? list_at(l, (int)var_to_double(p1)) : NULL;
-	switch (op) {
-	case 0: return (int)add_node(n->chart, n, role, p1, NULL, p2, p3);
-	case 1: if (!at) return 0; node_remove(at); return 1;
-	case 2: while (l->count) node_remove(l->items[l->count - 1]); return 1;
-	case 4: return (int)handle_of(at);
-	}
-	return 0;
-}
-
 int NodC(intptr_t handle, int id, VARIANT p1, VARIANT p2, VARIANT p3)
 {
 	Node *n = node_of(handle);
 	if (!n) return 0;
-	if (id >= 30 && id <= 35) return node_list_call(n, ASSISTANT, id - 30, &p1, &p2, &p3);
-	if (id >= 44 && id <= 48) return node_list_call(n, GROUP, id - 44, &p1, &p2, &p3);
-	if (id == 51) { node_remove(n); return 1; }
+	/* The assistants (30 add, 31 remove, 32 clear, 35 get) and the group (44, 45, 46, 48). */
+	List *l = &n->lists[id >= 44 ? GROUP : ASSISTANT];
+	Node *at = var_is_number(&p1) ? list_at(l, (int)var_to_double(&p1)) : NULL;
+	switch (id) {
+	case 30: case 44: return (int)add_node(n->chart, n, id >= 44 ? GROUP : ASSISTANT, &p1, NULL, &p2, &p3);
+	case 31: case 45: if (!at) return 0; node_remove(at); return 1;
+	case 32: case 46: while (l->count) node_remove(l->items[l->count - 1]); return 1;
+	case 35: case 48: return (int)handle_of(at);
+	case 51: node_remove(n); return 1;
+	}
 	if (id >= 58 && id <= 63) {
 		char *key = text_of(&p1);
 		bag_put(&n->props, F_LINK, id, 0, 0, key, &p2);
