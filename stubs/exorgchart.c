@@ -152,6 +152,16 @@ static Node *node_new(Chart *c, Node *holder, int role, const char *caption, con
 	return n;
 }
 
+static void node_free(Node *n)
+{
+	objects.items[n->handle - 1] = NULL;
+	for (int role = CHILD; role <= GROUP; role++) free(n->lists[role].items);
+	bag_free(&n->props);
+	free(n->key);
+	free(n->caption);
+	free(n);
+}
+
 /* Removes the nodes under n, depth first, then n itself unless it is Root. */
 static void node_remove(Node *n)
 {
@@ -161,12 +171,7 @@ static void node_remove(Node *n)
 	if (!n->holder) return;
 	list_remove(&n->holder->lists[n->role], n);
 	list_remove(&n->chart->all, n);
-	objects.items[n->handle - 1] = NULL;
-	for (int role = CHILD; role <= GROUP; role++) free(n->lists[role].items);
-	bag_free(&n->props);
-	free(n->key);
-	free(n->caption);
-	free(n);
+	node_free(n);
 }
 
 static char *text_of(const VARIANT *v)
@@ -210,11 +215,7 @@ intptr_t CallC(int option, intptr_t handle, int reserved)
 	Chart *c = chart_of(handle);
 	if (option == 2 && c) {
 		node_remove(c->root);
-		objects.items[c->root->handle - 1] = NULL;
-		free(c->root->key);
-		free(c->root->caption);
-		bag_free(&c->root->props);
-		free(c->root);
+		node_free(c->root);
 		free(objects.items[c->nodes - 1]);
 		free(objects.items[c->appearance - 1]);
 		objects.items[c->nodes - 1] = objects.items[c->appearance - 1] = objects.items[c->handle - 1] = NULL;
@@ -583,23 +584,20 @@ static int read_node(const char **at, Record *r)
 	}
 }
 
-/* Reads every <Node/> of <Content>; -1 where the text can't be read. */
-static int read_xml(const char *text, Record **records)
+/* Reads every <Node/> of <Content> into records; 0 where the text can't be read. */
+static int read_xml(const char *text, Record **records, int *count)
 {
 	const char *p = strstr(text, "<Content");
-	int count = 0;
-	if (!p) return -1;
-	p = strchr(p, '>');
-	if (!p) return -1;
-	if (p[-1] == '/') return 0;
+	if (!p || !(p = strchr(p, '>'))) return 0;
+	if (p[-1] == '/') return 1;
 	for (p++;;) {
 		while (*p == ' ' || *p == '\t' || *p == '\r' || *p == '\n') p++;
-		if (!strncmp(p, "</Content>", 10)) return count;
-		if (strncmp(p, "<Node", 5) || (p[5] != ' ' && p[5] != '/')) return -1;
+		if (!strncmp(p, "</Content>", 10)) return 1;
+		if (strncmp(p, "<Node", 5) || (p[5] != ' ' && p[5] != '/')) return 0;
 		p += 5;
-		*records = realloc(*records, (count + 1) * sizeof(Record));
-		memset(&(*records)[count], 0, sizeof(Record));
-		if (!read_node(&p, &(*records)[count++])) return -1;
+		*records = realloc(*records, (*count + 1) * sizeof(Record));
+		memset(&(*records)[*count], 0, sizeof(Record));
+		if (!read_node(&p, &(*records)[(*count)++])) return 0;
 	}
 }
 
@@ -618,14 +616,14 @@ static int load_xml(Chart *c, const VARIANT *source)
 		fclose(f);
 	}
 	Record *records = NULL;
-	int count = read_xml(text, &records), ok = count >= 0;
+	int count = 0, ok = read_xml(text, &records, &count);
 	for (int i = 0; i < count && ok; i++) {
 		Node *parent = records[i].parent ? find_key(c, records[i].parent) : c->root;
 		if (parent) node_new(c, parent, records[i].role, records[i].caption, records[i].key);
 		ok = parent != NULL;
 	}
 	if (!ok) node_remove(c->root);
-	for (int i = 0; i < (count < 0 ? 0 : count); i++) { free(records[i].key); free(records[i].caption); free(records[i].parent); }
+	for (int i = 0; i < count; i++) { free(records[i].key); free(records[i].caption); free(records[i].parent); }
 	free(records);
 	free(text);
 	return ok;
