@@ -291,11 +291,18 @@ void WCSInt2(intptr_t handle, int id, int property, int value)
 	if (c) bag_put(&c->props, F_INT2, id, property, 0, NULL, &v);
 }
 
+/* WCGVar2 and WCSVar2 keep a value per key: a text key, or a number as the index. */
+static char *var2_key(const VARIANT *property, int *index)
+{
+	*index = var_is_number(property) ? (int)var_to_double(property) : 0;
+	return property->vt == VT_BSTR ? utf8_from_bstr(property->bstrVal) : NULL;
+}
+
 void WCGVar2(intptr_t handle, int id, VARIANT property, VARIANT *result)
 {
 	Chart *c = chart_of(handle);
-	char *key = property.vt == VT_BSTR ? utf8_from_bstr(property.bstrVal) : NULL;
-	int index = var_is_number(&property) ? (int)var_to_double(&property) : 0;
+	int index;
+	char *key = var2_key(&property, &index);
 	if (id != DISPID_COPYTO)
 		bag_get(c ? &c->props : NULL, F_VAR2, id, index, 0, key, result, id == DISPID_SCROLLPOS ? var_int(0) : var_empty());
 	free(key);
@@ -304,8 +311,8 @@ void WCGVar2(intptr_t handle, int id, VARIANT property, VARIANT *result)
 void WCSVar2(intptr_t handle, int id, VARIANT property, VARIANT value)
 {
 	Chart *c = chart_of(handle);
-	char *key = property.vt == VT_BSTR ? utf8_from_bstr(property.bstrVal) : NULL;
-	int index = var_is_number(&property) ? (int)var_to_double(&property) : 0;
+	int index;
+	char *key = var2_key(&property, &index);
 	if (c) bag_put(&c->props, F_VAR2, id, index, 0, key, &value);
 	free(key);
 }

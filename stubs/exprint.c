@@ -27,7 +27,6 @@ enum {
 enum { F_PROP = 1, F_EXTRACAPTION, F_HTMLPICTURE, F_IMAGES };
 
 typedef struct {
-	int kind;
 	Bag props;
 	int printable;
 	VARIANT *icons;
@@ -42,7 +41,6 @@ intptr_t CallC(int option, intptr_t handle, VARIANT component)
 {
 	if (option == 0) {
 		Print *p = calloc(1, sizeof(Print));
-		p->kind = 1;
 		return table_add(&objects, p);
 	}
 	Print *p = print_of(handle);
