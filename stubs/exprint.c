@@ -4,6 +4,7 @@
  * zlib, FormatABC), the icon list, the extra captions and the HTML pictures. The preview window
  * and the printers are not rebuilt: no window opens, nothing is printed, no events are raised.
  * Built by the build into libexprint.net.so beside the assemblies that load it. */
+#include <pthread.h>
 #include <zlib.h>
 #include "variant.h"
 
@@ -31,6 +32,7 @@ typedef struct {
 	int printable;
 	VARIANT *icons;
 	int icon_count;
+	pthread_t thread;
 } Print;
 
 static Table objects;
@@ -41,10 +43,14 @@ intptr_t CallC(int option, intptr_t handle, VARIANT component)
 {
 	if (option == 0) {
 		Print *p = calloc(1, sizeof(Print));
+		p->thread = pthread_self();
 		return table_add(&objects, p);
 	}
 	Print *p = print_of(handle);
-	if (option == 2 && p) {
+	/* Values are released on the thread that took them: on Mono's finalizer thread that
+	 * leaves its handle stack non-empty, and Mono aborts at shutdown; there they are left. */
+	if (option == 2 && p && !pthread_equal(p->thread, pthread_self())) objects.items[handle - 1] = NULL;
+	else if (option == 2 && p) {
 		bag_free(&p->props);
 		for (int i = 0; i < p->icon_count; i++) var_clear(&p->icons[i]);
 		free(p->icons);
