@@ -47,14 +47,15 @@ intptr_t CallC(int option, intptr_t handle, VARIANT component)
 		return table_add(&objects, p);
 	}
 	Print *p = print_of(handle);
-	/* Values are released on the thread that took them: on Mono's finalizer thread that
-	 * leaves its handle stack non-empty, and Mono aborts at shutdown; there they are left. */
-	if (option == 2 && p && !pthread_equal(p->thread, pthread_self())) objects.items[handle - 1] = NULL;
-	else if (option == 2 && p) {
-		bag_free(&p->props);
-		for (int i = 0; i < p->icon_count; i++) var_clear(&p->icons[i]);
-		free(p->icons);
-		free(p);
+	if (option == 2 && p) {
+		/* Values are released on the thread that took them: on Mono's finalizer thread that
+		 * leaves its handle stack non-empty, and Mono aborts at shutdown; there they are left. */
+		if (pthread_equal(p->thread, pthread_self())) {
+			bag_free(&p->props);
+			for (int i = 0; i < p->icon_count; i++) var_clear(&p->icons[i]);
+			free(p->icons);
+			free(p);
+		}
 		objects.items[handle - 1] = NULL;
 	}
 	return 0;
