@@ -61,7 +61,8 @@ namespace ex
 				text = System.IO.File.ReadAllText(text);
 
 			// The whole script is read first, so a statement that can't be read changes nothing.
-			List<Assignment> statements = new List<Assignment>();
+			Block statements = new Block();
+			statements.Target = target;
 			List<KeyValuePair<EventInfo, Block>> blocks = new List<KeyValuePair<EventInfo, Block>>();
 			Block block = null;
 			foreach (string line in text.Split('\n'))
@@ -88,13 +89,12 @@ namespace ex
 				if (block != null)
 					block.Statements.Add(a);
 				else
-					statements.Add(a);
+					statements.Statements.Add(a);
 			}
 			if (block != null)
 				throw new ArgumentException("The event block is not closed by }.");
 
-			foreach (Assignment a in statements)
-				a.Property.SetValue(target, a.Value, null);
+			statements.Run();
 			foreach (KeyValuePair<EventInfo, Block> b in blocks)
 			{
 				// A handler of the event's own delegate type that ignores the arguments and runs
