@@ -120,6 +120,24 @@ namespace selrebex.EXPRINTLib
 			netFile)]
 		private static extern void PCVar(System.IntPtr Handle, DISPIDs ID, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object P1, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object P2, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object P3, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] object P4, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)] ref object Result);
 
+		/// <summary>
+		/// Deletes a GDI font handle made by Font.ToHfont.
+		/// </summary>
+		[System.Runtime.InteropServices.DllImport(
+			"gdi32")]
+		private static extern bool DeleteObject(System.IntPtr Handle);
+
+		/// <summary>
+		/// Deletes a font handle that was passed to the native side, and returns a cleared handle.
+		/// Under Mono ToHfont hands back the Font's own object and gdi32 has no DeleteObject, so
+		/// nothing is deleted there.
+		/// </summary>
+		private static System.IntPtr DeleteFont(System.IntPtr hFont)
+		{
+			if (hFont != System.IntPtr.Zero && System.Environment.OSVersion.Platform == System.PlatformID.Win32NT)
+				DeleteObject(hFont);
+			return System.IntPtr.Zero;
+		}
 
 		#endregion
 
@@ -127,6 +145,9 @@ namespace selrebex.EXPRINTLib
 		#region Constructor/Dispose
 
 		protected System.IntPtr m_nHandle = System.IntPtr.Zero;
+
+		// The font handles last passed to the native side, deleted when replaced and at Dispose.
+		private System.IntPtr m_hFont = System.IntPtr.Zero, m_hToolBarFont = System.IntPtr.Zero;
 
 		internal ex.ObjectEventTemplate m_ObjectEventTemplate = new ex.ObjectEventTemplate();
 
@@ -153,6 +174,8 @@ namespace selrebex.EXPRINTLib
 			// The value returned by the release call replaces the stored handle, so later calls
 			// pass what the native side returned rather than the released handle.
 			m_nHandle = CallC(2, m_nHandle, null);
+			m_hFont = DeleteFont(m_hFont);
+			m_hToolBarFont = DeleteFont(m_hToolBarFont);
 			base.Dispose(disposing);
 		}
 
@@ -606,8 +629,11 @@ namespace selrebex.EXPRINTLib
 			set
 			{
 				// ToHfont creates a new GDI font handle from the managed font, and the handle
-				// crosses as a 32-bit int.
-				PSVar(m_nHandle, DISPIDs.DISPID_FONT, 0, (int)value.ToHfont());
+				// crosses as a 32-bit int. It is kept until the next set or Dispose deletes it.
+				System.IntPtr hFont = m_hFont;
+				m_hFont = value.ToHfont();
+				PSVar(m_nHandle, DISPIDs.DISPID_FONT, 0, (int)m_hFont);
+				DeleteFont(hFont);
 			}
 		}
 
@@ -1129,7 +1155,10 @@ namespace selrebex.EXPRINTLib
 			}
 			set
 			{
-				PSVar(m_nHandle, DISPIDs.DISPID_TOOLBARFONT, 0, (int)value.ToHfont());
+				System.IntPtr hFont = m_hToolBarFont;
+				m_hToolBarFont = value.ToHfont();
+				PSVar(m_nHandle, DISPIDs.DISPID_TOOLBARFONT, 0, (int)m_hToolBarFont);
+				DeleteFont(hFont);
 			}
 		}
 
