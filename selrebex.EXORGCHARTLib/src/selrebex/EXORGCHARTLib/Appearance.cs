@@ -31,7 +31,7 @@ namespace selrebex.EXORGCHARTLib
 			// success.
 			if (WAppInt( m_nHandle, 1, ID, Skin) == 0)
 				return false;
-			return true;;
+			return true;
 		}
 
 		[
@@ -41,7 +41,7 @@ namespace selrebex.EXORGCHARTLib
 		{
 			if (WAppInt( m_nHandle, 1, ID, Skin) == 0)
 				return false;
-			return true;;
+			return true;
 		}
 
 		[
@@ -49,7 +49,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void Remove( int ID)
 		{
-			WAppInt( m_nHandle, 2, ID, null);;
+			WAppInt( m_nHandle, 2, ID, null);
 		}
 
 		[
@@ -58,7 +58,7 @@ namespace selrebex.EXORGCHARTLib
 		public virtual void Clear()
 		{
 			// Clear passes 0 as the skin ID because the operation applies to every skin.
-			WAppInt( m_nHandle, 3, 0, null);;
+			WAppInt( m_nHandle, 3, 0, null);
 		}
 	}
 }

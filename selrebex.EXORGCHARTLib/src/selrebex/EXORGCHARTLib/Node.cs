@@ -215,7 +215,7 @@ namespace selrebex.EXORGCHARTLib
 		{
 			// This is a separate property ID from ForeColor, so writing 0 here clears the colour
 			// rather than setting it to black.
-			NodSInt(m_nHandle, 10, 0);;
+			NodSInt(m_nHandle, 10, 0);
 		}
 
 		[
@@ -257,7 +257,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void ClearBackColor()
 		{
-			NodSInt(m_nHandle, 12, 0);;
+			NodSInt(m_nHandle, 12, 0);
 		}
 
 		[
@@ -531,7 +531,7 @@ namespace selrebex.EXORGCHARTLib
 		{
 			// Index is the assistant's position under this node; the result is ignored, so an
 			// out-of-range index fails silently.
-			NodC(m_nHandle, 31, Index, null, null);;
+			NodC(m_nHandle, 31, Index, null, null);
 		}
 
 		[
@@ -539,7 +539,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void ClearAssistants()
 		{
-			NodC(m_nHandle, 32, null, null, null);;
+			NodC(m_nHandle, 32, null, null, null);
 		}
 
 		[
@@ -728,7 +728,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void RemoveGroup(int Index)
 		{
-			NodC(m_nHandle, 45, Index, null, null);;
+			NodC(m_nHandle, 45, Index, null, null);
 		}
 
 		[
@@ -736,7 +736,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void ClearGroup()
 		{
-			NodC(m_nHandle, 46, null, null, null);;
+			NodC(m_nHandle, 46, null, null, null);
 		}
 
 		[
@@ -796,7 +796,7 @@ namespace selrebex.EXORGCHARTLib
 		{
 			// The return value is ignored, so the caller is not told when the node itself could
 			// not be removed.
-			NodC(m_nHandle, 51, null, null, null);;
+			NodC(m_nHandle, 51, null, null, null);
 		}
 
 		[
@@ -898,7 +898,7 @@ namespace selrebex.EXORGCHARTLib
 		{
 			// Setters share the getter's ID and put the new value in P2; Key picks which linkto
 			// line is changed.
-			NodC(m_nHandle, 58, Key, pVal, null);;
+			NodC(m_nHandle, 58, Key, pVal, null);
 		}
 
 		[
@@ -917,7 +917,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void set_LinkToColor(string Key, Color pVal)
 		{
-			NodC(m_nHandle, 59, Key, ColorTranslator.ToOle(pVal), null);;
+			NodC(m_nHandle, 59, Key, ColorTranslator.ToOle(pVal), null);
 		}
 
 		[
@@ -935,7 +935,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void set_LinkToWidth(string Key, int pVal)
 		{
-			NodC(m_nHandle, 60, Key, pVal, null);;
+			NodC(m_nHandle, 60, Key, pVal, null);
 		}
 
 		[
@@ -953,7 +953,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void set_LinkToShowDir(string Key, bool pVal)
 		{
-			NodC(m_nHandle, 61, Key, pVal, null);;
+			NodC(m_nHandle, 61, Key, pVal, null);
 		}
 
 		[
@@ -971,7 +971,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void set_LinkToPen(string Key, PenTypeEnum pVal)
 		{
-			NodC(m_nHandle, 62, Key, pVal, null);;
+			NodC(m_nHandle, 62, Key, pVal, null);
 		}
 
 		[
@@ -989,7 +989,7 @@ namespace selrebex.EXORGCHARTLib
 		]
 		public virtual void set_LinkToRound(string Key, bool pVal)
 		{
-			NodC(m_nHandle, 63, Key, pVal, null);;
+			NodC(m_nHandle, 63, Key, pVal, null);
 		}
 
 		[

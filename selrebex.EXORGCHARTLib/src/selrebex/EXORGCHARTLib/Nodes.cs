@@ -126,7 +126,7 @@ namespace selrebex.EXORGCHARTLib
 		public virtual void Clear()
 		{
 			// Clear ignores the native result, while Remove throws when the native side returns 0.
-			WCNodes(m_nHandle, 4, null, null, null, null, null);;
+			WCNodes(m_nHandle, 4, null, null, null, null, null);
 		}
 
 		[
@@ -135,7 +135,7 @@ namespace selrebex.EXORGCHARTLib
 		public virtual void Remove(int Index)
 		{
 			if (WCNodes(m_nHandle, 3, Index, null, null, null, null) == 0)
-				throw new System.ArgumentException("Failed to remove the node.");;
+				throw new System.ArgumentException("Failed to remove the node.");
 		}
 
 		[
@@ -144,7 +144,7 @@ namespace selrebex.EXORGCHARTLib
 		public virtual void Remove(string Key)
 		{
 			if (WCNodes(m_nHandle, 3, Key, null, null, null, null) == 0)
-				throw new System.ArgumentException("Failed to remove the node.");;
+				throw new System.ArgumentException("Failed to remove the node.");
 		}
 
 		[
@@ -155,7 +155,7 @@ namespace selrebex.EXORGCHARTLib
 			// A null node is skipped without error. Removal is by Key, so a node whose key is
 			// empty or shared may not be the one removed.
 			if (Node != null && WCNodes(m_nHandle, 3, Node.Key, null, null, null, null) == 0)
-				throw new System.ArgumentException("Failed to remove the node.");;
+				throw new System.ArgumentException("Failed to remove the node.");
 		}
 
 		/// <summary>
