@@ -811,10 +811,9 @@ namespace selrebex.EXPRINTLib
 		[System.ComponentModel.Description("Adds or replaces a picture in HTML captions.")]
 		public virtual void set_HTMLPicture(string Key, object pVal)
 		{
-			object P1 = null;
 			// The converted picture travels in the ref result slot rather than in P2. It has to be
 			// in P1 before the call.
-			P1 = IPDH.TRYImage(pVal);
+			object P1 = IPDH.TRYImage(pVal);
 			PCVar(m_nHandle, DISPIDs.DISPID_SETHTMLPICTURE, Key, null, null, null, ref P1);
 		}
 
@@ -968,7 +967,7 @@ namespace selrebex.EXPRINTLib
 				// ColorTranslator.ToOle yields a COLORREF with red in the low byte, so Color.Red
 				// becomes 0x0000FF and Color.Blue becomes 0xFF0000. System colors keep their own
 				// system-color encoding, and FromOle in the getter maps both forms back.
-				PSVar(m_nHandle, DISPIDs.DISPID_PAGEFRAMECOLOR, 0, (int)System.Drawing.ColorTranslator.ToOle(value));
+				PSVar(m_nHandle, DISPIDs.DISPID_PAGEFRAMECOLOR, 0, System.Drawing.ColorTranslator.ToOle(value));
 			}
 		}
 
@@ -1131,7 +1130,7 @@ namespace selrebex.EXPRINTLib
 			{
 				object P1 = null;
 				PGVar(m_nHandle, DISPIDs.DISPID_IMAGESIZE, 0, ref P1);
-				return (System.Int32)(System.Int32)P1;
+				return (System.Int32)P1;
 			}
 			set
 			{

@@ -364,7 +364,7 @@ namespace selrebex.EXORGCHARTLib
                 // The base property keeps the managed image, so the getter returns whatever was
                 // last set, whether or not it reached the native part.
                 base.BackgroundImage = value;
-                IntPtr lhbmp = (IntPtr)0;
+                IntPtr lhbmp = IntPtr.Zero;
                 // Only an exact System.Drawing.Bitmap is turned into a GDI bitmap, and GetHbitmap
                 // creates a new handle on every set. Null and any other Image, such as a Metafile,
                 // send a zero handle.
@@ -1661,7 +1661,7 @@ namespace selrebex.EXORGCHARTLib
                             // and Y come from indexes 1 and 2 as 32-bit ints.
                             if (DblClick != null)
                                 DblClick(this, (Int16)GetParam(m.LParam, 0),
-                                          (Int32)GetParamI(m.LParam, 1), (Int32)GetParamI(m.LParam, 2));
+                                          GetParamI(m.LParam, 1), GetParamI(m.LParam, 2));
                             break;
                         }
                     case DISPIDs.A_KEYDOWN:
@@ -1715,7 +1715,7 @@ namespace selrebex.EXORGCHARTLib
                             // layout.
                             if (MouseDownEvent != null)
                                 MouseDownEvent(this, (Int16)GetParam(m.LParam, 0), (Int16)GetParam(m.LParam, 1),
-                                               (Int32)GetParamI(m.LParam, 2), (Int32)GetParamI(m.LParam, 3));
+                                               GetParamI(m.LParam, 2), GetParamI(m.LParam, 3));
 
                             break;
                         }
@@ -1723,7 +1723,7 @@ namespace selrebex.EXORGCHARTLib
                         {
                             if (MouseMoveEvent != null)
                                 MouseMoveEvent(this, (Int16)GetParam(m.LParam, 0), (Int16)GetParam(m.LParam, 1),
-                                               (Int32)GetParamI(m.LParam, 2), (Int32)GetParamI(m.LParam, 3));
+                                               GetParamI(m.LParam, 2), GetParamI(m.LParam, 3));
 
                             break;
                         }
@@ -1731,7 +1731,7 @@ namespace selrebex.EXORGCHARTLib
                         {
                             if (MouseUpEvent != null)
                                 MouseUpEvent(this, (Int16)GetParam(m.LParam, 0), (Int16)GetParam(m.LParam, 1),
-                                             (Int32)GetParamI(m.LParam, 2), (Int32)GetParamI(m.LParam, 3));
+                                             GetParamI(m.LParam, 2), GetParamI(m.LParam, 3));
 
                             break;
                         }
@@ -1755,12 +1755,12 @@ namespace selrebex.EXORGCHARTLib
                             {
                                 IntPtr OverNode = (IntPtr)GetParamI(m.LParam, 0);
                                 Boolean Visible = (GetParamI(m.LParam, 1) != 0);
-                                Int32 X = (Int32)GetParamI(m.LParam, 2);
-                                Int32 Y = (Int32)GetParamI(m.LParam, 3);
+                                Int32 X = GetParamI(m.LParam, 2);
+                                Int32 Y = GetParamI(m.LParam, 3);
 
                                 ToolTip(this, (OverNode != IntPtr.Zero) ? new Node(OverNode) : null,
-                                        ref Visible, ref X, ref Y, (Int32)GetParamI(m.LParam, 4),
-                                        (Int32)GetParamI(m.LParam, 5));
+                                        ref Visible, ref X, ref Y, GetParamI(m.LParam, 4),
+                                        GetParamI(m.LParam, 5));
 
                                 // Visible, X and Y are written back to indexes 1 to 3, so handlers
                                 // can hide the tooltip or move it. CX and CY at indexes 4 and 5
@@ -1789,7 +1789,7 @@ namespace selrebex.EXORGCHARTLib
                         {
                             if (AddNew != null)
                             {
-                                AddNew(this, (Int32)GetParamI(m.LParam, 0));
+                                AddNew(this, GetParamI(m.LParam, 0));
                             }
                             break;
                         }
