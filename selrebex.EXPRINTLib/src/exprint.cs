@@ -23,7 +23,7 @@ namespace selrebex.EXPRINTLib
 			DISPID_PRINT = 0x3,
 			DISPID_PREVIEW = 0x4,
 			DISPID_CAPTION2 = 0x5,
-			DISID_HWND = 0x6,
+			DISPID_HWND = 0x6,
 			DISPID_SHOWPAGENUMBERS = 0x7,
 			DISPID_PAGENUMBERSPOSITION = 0x8,
 			DISPID_PAGENUMBERSALIGNMENT = 0x9,
@@ -39,8 +39,8 @@ namespace selrebex.EXPRINTLib
 			DISPID_ENCODE64 = 0x13,
 			DISPID_ENCODE64ICONS = 0x14,
 			DISPID_PRINTERS = 0x15,
-			DISID_CLIENTWIDTH = 0x16,
-			DISID_CLIENTHEIGHT = 0x17,
+			DISPID_CLIENTWIDTH = 0x16,
+			DISPID_CLIENTHEIGHT = 0x17,
 			DISPID_ASSCREEN = 0x18,
 			DISPID_TOOLBARFORMAT = 0x19,
 			DISPID_ITEMTOOLTIP = 0x1A,
@@ -204,7 +204,7 @@ namespace selrebex.EXPRINTLib
 				char majorSeparator = '.';
 				char minorSeparator = '/';
 
-				string size = "";
+				string fileVersion = "";
 				string asmVersion = "";
 				Type currentType = this.GetType();
 				if (currentType != null)
@@ -219,7 +219,7 @@ namespace selrebex.EXPRINTLib
 								atts[0] as System.Reflection.AssemblyFileVersionAttribute;
 
 							if (fileVersionAttribute != null)
-								size = fileVersionAttribute.Version;
+								fileVersion = fileVersionAttribute.Version;
 						}
 
 						System.Reflection.AssemblyName asmName = asm.GetName();
@@ -230,26 +230,26 @@ namespace selrebex.EXPRINTLib
 
 				// Without a file-version attribute, the native string is kept exactly as returned
 				// before the suffixes are added.
-				if (size.Length > 0)
+				if (fileVersion.Length > 0)
 				{
 
-					string[] P1s = version.Split(majorSeparator);
-					string[] sizes = size.Split('.');
+					string[] versionParts = version.Split(majorSeparator);
+					string[] fileVersionParts = fileVersion.Split('.');
 
 					string newVersion = "";
 
-					int i = 0, min = Math.Min(P1s.Length, sizes.Length);
+					int i = 0, min = Math.Min(versionParts.Length, fileVersionParts.Length);
 					for (i = 0; i < min; ++i)
 					{
 						if (i > 0)
 							newVersion += majorSeparator;
 
-						newVersion += P1s[i];
-						if (P1s[i] != sizes[i])
-							newVersion += minorSeparator + sizes[i];
+						newVersion += versionParts[i];
+						if (versionParts[i] != fileVersionParts[i])
+							newVersion += minorSeparator + fileVersionParts[i];
 					}
-					for (i = min; i < P1s.Length; ++i)
-						newVersion += majorSeparator + P1s[i];
+					for (i = min; i < versionParts.Length; ++i)
+						newVersion += majorSeparator + versionParts[i];
 
 					version = newVersion;
 				}
@@ -424,7 +424,7 @@ namespace selrebex.EXPRINTLib
 			get
 			{
 				object P1 = null;
-				PGVar(m_nHandle, DISPIDs.DISID_HWND, 0, ref P1);
+				PGVar(m_nHandle, DISPIDs.DISPID_HWND, 0, ref P1);
 				// The native value must be a boxed Int32 or the unbox throws. The cast to uint
 				// then reinterprets the bits in the default unchecked context, so -1 becomes
 				// 4294967295.
@@ -679,7 +679,7 @@ namespace selrebex.EXPRINTLib
 			get
 			{
 				object P1 = null;
-				PGVar(m_nHandle, DISPIDs.DISID_CLIENTWIDTH, 0, ref P1);
+				PGVar(m_nHandle, DISPIDs.DISPID_CLIENTWIDTH, 0, ref P1);
 				return (int)P1;
 			}
 		}
@@ -694,7 +694,7 @@ namespace selrebex.EXPRINTLib
 			get
 			{
 				object P1 = null;
-				PGVar(m_nHandle, DISPIDs.DISID_CLIENTHEIGHT, 0, ref P1);
+				PGVar(m_nHandle, DISPIDs.DISPID_CLIENTHEIGHT, 0, ref P1);
 				return (int)P1;
 			}
 		}
