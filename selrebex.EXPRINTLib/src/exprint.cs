@@ -777,14 +777,14 @@ namespace selrebex.EXPRINTLib
 
 				// The handle travels as a 64-bit integer so it keeps its full width in both 32-
 				// and 64-bit processes.
-				object O = handle.ToInt64();
+				object images = handle.ToInt64();
 				
 				// Any value that yielded no handle is sent in string form instead. This includes a
 				// passed IntPtr.Zero, which becomes "0".
 				if (handle == IntPtr.Zero)
-					O = Handle.ToString();
+					images = Handle.ToString();
 
-				PCVar(m_nHandle, DISPIDs.DISPID_IMAGES, O, null, null, null, ref P1);
+				PCVar(m_nHandle, DISPIDs.DISPID_IMAGES, images, null, null, null, ref P1);
 			}
 		}
 

@@ -22,7 +22,7 @@ namespace selrebex.EXORGCHARTLib
 		public IEnumerator GetEnumerator()
 		{
 			Reset();
-			return (IEnumerator)this;
+			return this;
 		}
 
 		public object Current
